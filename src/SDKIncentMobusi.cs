@@ -1,0 +1,84 @@
+using System;
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using Soomla.Store;
+
+
+public class SDKIncentMobusi : MonoBehaviour
+{
+	public static string urlOffer = null;
+	public static string nameOffer;
+	public static string imageOffer=null;
+	public static Sprite spriteIcon;
+	public GameObject AppDownload;
+
+	private char separator = '#';
+
+	enum DataPos
+	{
+		URL,
+		IMAGE,
+		NAME}
+
+	;
+
+
+	public void OFFER_RECEIVED (String url)
+	{
+
+		String[] arrays = url.Split (separator);
+		Debug.Log ("DATA: " + arrays [0] + " " + arrays [1] + " " + arrays [2]);
+		//Set local variables:
+		urlOffer = arrays [(int)DataPos.URL];
+		nameOffer = arrays [(int)DataPos.NAME];
+		imageOffer = arrays [(int)DataPos.IMAGE];
+
+		LoadImage ();
+		urlOffer = url;
+		if (!urlOffer.Equals (String.Empty)) {
+			AppDownload.SetActive(true);	
+
+		}else 
+		AppDownload.SetActive(false);
+	}
+
+
+
+	public void TOKEN_RECEIVED (String num)
+	{
+		//Remember all incent got by user.
+		int crossIncent = PlayerPrefs.GetInt ("CrossIncent", 0);
+		if (crossIncent < int.Parse(num)) {
+			PlayerPrefs.SetInt ("CrossIncent", int.Parse(num)); 
+	
+			StoreInventory.GiveItem (StoreInfo.Currencies [0].ItemId, (int.Parse (num) - crossIncent)* 5);
+		}
+	}
+
+
+	public void LoadImage()
+	{
+		StartCoroutine (RealLoadImage ());
+	}
+
+	IEnumerator RealLoadImage()
+	{
+		//Assign your imageURL
+		string url = imageOffer;
+
+		//Use this when using WWW class
+		WWW imageURLWWW = new WWW (url);
+
+		//Wait for the download
+		yield return imageURLWWW;  
+
+		//IMAGES
+		if (imageURLWWW.texture != null) {
+			spriteIcon = new Sprite ();
+			spriteIcon =  Sprite.Create (imageURLWWW.texture, new Rect (0, 0,    imageURLWWW.texture.width, imageURLWWW.texture.height), new Vector2 (0.5f, 0.5f));
+		}
+		yield return null;
+	}
+
+}
