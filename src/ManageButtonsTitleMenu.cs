@@ -374,6 +374,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 						break;
 				case "Restore":
 						SoundController.Static.PlayFX ("select2");
+						SoomlaStore.RestoreTransactions ();
 						break;
 				case "Back":
 						SoundController.Static.PlayFX ("select1");

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Soomla.Store;
 
 public class Splash : MonoBehaviour
 {
@@ -8,7 +9,15 @@ public class Splash : MonoBehaviour
 		// Records "Title" as the current scene, then shows the splash for three seconds before
 		// TitleMenu.
 		PlayerPrefs.SetString ("Scene", "Title");
+		SoomlaStore.Initialize (new SoomlaAssets ());
+		StoreEvents.OnItemPurchased += OnItemPurchased;
 		Invoke ("LoadScene", 3f);
+	}
+
+	static void OnItemPurchased (PurchasableVirtualItem item, string payload)
+	{
+		if (item.ItemId == SoomlaAssets.NO_ADS_LIFETIME_PRODUCT_ID)
+			PlayerPrefs.SetInt ("Purchased", 1);
 	}
 
 	void LoadScene ()
