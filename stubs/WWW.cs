@@ -19,7 +19,7 @@ namespace UnityEngine
 
 	public class WWW
 	{
-		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (5) };
+		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (2) };
 		private readonly Task request;
 		private byte[] bytes;
 		private readonly string url;
