@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Threading.Tasks;
 
 namespace UnityEngine
 {
@@ -20,9 +19,10 @@ namespace UnityEngine
 	public class WWW
 	{
 		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds (2) };
-		private readonly Task request;
-		private byte[] bytes;
 		private readonly string url;
+		private readonly WWWForm form;
+		private bool done;
+		private byte[] bytes;
 
 		public string error { get; private set; }
 
@@ -37,23 +37,26 @@ namespace UnityEngine
 		public WWW (string url, WWWForm form)
 		{
 			this.url = url;
-			request = Send (form);
+			this.form = form;
 		}
 
-		private async Task Send (WWWForm form)
+		/// <summary>Sends the request on the engine's thread, so that a coroutine's wait needs no
+		/// other thread.</summary>
+		internal void Wait ()
 		{
+			if (done)
+				return;
+			done = true;
 			try {
-				HttpResponseMessage response = form == null ? await client.GetAsync (url) : await client.PostAsync (url, new FormUrlEncodedContent (form.fields));
+				HttpRequestMessage request = new HttpRequestMessage (form == null ? HttpMethod.Get : HttpMethod.Post, url);
+				if (form != null)
+					request.Content = new FormUrlEncodedContent (form.fields);
+				HttpResponseMessage response = client.Send (request);
 				response.EnsureSuccessStatusCode ();
-				bytes = await response.Content.ReadAsByteArrayAsync ();
+				bytes = response.Content.ReadAsByteArrayAsync ().Result;
 			} catch (Exception e) {
 				error = e.Message;
 			}
-		}
-
-		internal void Wait ()
-		{
-			request.Wait ();
 		}
 	}
 }
