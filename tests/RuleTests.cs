@@ -133,7 +133,7 @@ public class RuleTests : GameTest
 		Title ();
 		Run ("send SDKIncentMobusi TOKEN_RECEIVED 2", "send SDKIncentMobusi TOKEN_RECEIVED 2");
 		Assert.Equal (10, Balance);
-		Run ("send SDKIncentMobusi TOKEN_RECEIVED 3");
+		Run ("send SDKIncentMobusi TOKEN_RECEIVED 3", "send SDKIncentMobusi TOKEN_RECEIVED 1");
 		Assert.Equal (15, Balance);
 	}
 
