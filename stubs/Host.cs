@@ -30,7 +30,7 @@ namespace UnityEngine
 		/// <summary>Where PlayerPrefs are written through, if anywhere.</summary>
 		public static string PrefsFile;
 		/// <summary>Seconds of game time run so far.</summary>
-		public static double Now;
+		private static double Now;
 		/// <summary>A test's own call: every ad network has an ad ready.</summary>
 		public static bool AdsReady;
 		/// <summary>A test's own call: the market takes the payment.</summary>
