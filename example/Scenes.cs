@@ -64,6 +64,10 @@ public static class Scenes
 		shared.dailyBonus = Item ("CanvasDailyBonus", null, false);
 		shared.dailyBonusWin = Item ("CanvasDailyBonusWin", null, false);
 		shared.dailyBonusLoose = Item ("CanvasDailyBonusLoose", null, false);
+		foreach (GameObject result in new[] { shared.dailyBonusWin, shared.dailyBonusLoose }) {
+			Item ("Btn_SpinAgain", result);
+			Item ("Text_AnotherTry", result);
+		}
 		GameObject wheel = Item ("Wheel", shared.dailyBonus);
 		wheel.AddComponent<Wheel> ().arrow = Item ("Arrow", shared.dailyBonus);
 		foreach (string slot in WheelSlots)
