@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Net;
 using System;
+using System.Globalization;
 
 public class GlobalGame : MonoBehaviour {
 	
@@ -77,21 +78,20 @@ public class GlobalGame : MonoBehaviour {
 		string stringDateTime = PlayerPrefs.GetString("DateTime", string.Empty);
 		if(stringDateTime == string.Empty) {
 			// The first call saves now and returns false; the bonus first comes a full day later.
-			stringDateTime = DateTime.Now.ToString();
+			stringDateTime = DateTime.Now.ToString(CultureInfo.InvariantCulture);
 			PlayerPrefs.SetString("DateTime", stringDateTime);
 		}
 
 		DateTime dateTime = DateTime.Now;
 
-		// Written by ToString and parsed by Convert.ToDateTime, both in the current culture's
-		// format.
-		TimeSpan d = dateTime - Convert.ToDateTime(stringDateTime);
+		// Written and parsed in the invariant culture, so a change of device locale keeps it readable.
+		TimeSpan d = dateTime - Convert.ToDateTime(stringDateTime, CultureInfo.InvariantCulture);
 
 		// Counts 24 hours, not calendar days: saved at 10:00 Monday gives false at 09:59 Tuesday
 		// and true at 10:00.
 		if(d.TotalDays >= 1) {
 			// Saved only on true, so the next day counts from this claim.
-			PlayerPrefs.SetString("DateTime", Convert.ToString(dateTime));
+			PlayerPrefs.SetString("DateTime", Convert.ToString(dateTime, CultureInfo.InvariantCulture));
 			return true;
 		}
 		else return false;

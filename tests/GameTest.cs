@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Soomla.Store;
@@ -83,7 +84,7 @@ public abstract class GameTest : IDisposable
 
 	protected static void DayOld ()
 	{
-		PlayerPrefs.SetString ("DateTime", DateTime.Now.AddHours (-25).ToString ());
+		PlayerPrefs.SetString ("DateTime", DateTime.Now.AddHours (-25).ToString (CultureInfo.InvariantCulture));
 	}
 
 	/// <summary>The shown globe that carries the Character's symbols.</summary>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Soomla.Store;
 using UnityEngine;
@@ -9,9 +10,14 @@ public class RuleTests : GameTest
 	[Fact]
 	public void DailyBonusComesADayAfterTheFirstCallAndCountsFromTheClaim ()
 	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo ("de-DE");
 		Assert.False (GlobalGame.CheckDailyBonus ());
 		Assert.NotEqual ("", PlayerPrefs.GetString ("DateTime", ""));
+		// The device's locale changes between sessions: the saved date still reads.
+		CultureInfo.CurrentCulture = new CultureInfo ("en-US");
 		Assert.False (GlobalGame.CheckDailyBonus ());
+		CultureInfo.CurrentCulture = culture;
 		DayOld ();
 		Assert.True (GlobalGame.CheckDailyBonus ());
 		Assert.False (GlobalGame.CheckDailyBonus ());
