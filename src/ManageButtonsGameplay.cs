@@ -189,7 +189,7 @@ public class ManageButtonsGameplay : MonoBehaviour
 				for (int i = 1; i <= num; i++) {
 						Invoke ("incNum", i * 0.25f);
 						
-						if (i == 5) {
+						if (i == num) {
 								Invoke ("ShowCloseButtonAlertIncentPostback", i * 0.25f + 0.35f);
 						}
 				}

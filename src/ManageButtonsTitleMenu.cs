@@ -541,7 +541,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 
 		/// <summary>
 		/// Adds the reward one crucifix at a time every 0.25 s; e.g. 10 gives ticks from 0.25 to
-		/// 2.5 s, and the close button appears after the fifth tick, at 1.6 s.
+		/// 2.5 s, and the close button appears after the last tick, at 2.85 s.
 		/// </summary>
 		void CounterCrosses ()
 		{
@@ -553,7 +553,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 
 				for (int i = 1; i <= numCrucifixes; i++) {
 						Invoke ("incNum", i * 0.25f);
-						if (i == 5) {
+						if (i == numCrucifixes) {
 								Invoke ("ShowCloseButtonAlertIncentPostback", i * 0.25f + 0.35f);
 						}
 				}

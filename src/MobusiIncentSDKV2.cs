@@ -36,7 +36,7 @@ public class MobusiIncentSDKV2 : MonoBehaviour
 
 		AndroidJavaClass pluginClass = new AndroidJavaClass ("com.mobusi.sdkincentmobusi.MobusiUnityIncentBridge");
 		currentActivity.Call ("runOnUiThread", new AndroidJavaRunnable (() => {
-			pluginClass.CallStatic ("GetTokenIncent", currentActivity, "YOUR_MOBUSI_API_KEY", "YOUR_MOBUSI_ZONE_ID");
+			pluginClass.CallStatic ("GetTokenIncent", currentActivity, "YOUR_MOBUSI_API_KEY", zoneID);
 		}));
 	}
 }

@@ -35,7 +35,6 @@ public class SDKIncentMobusi : MonoBehaviour
 		imageOffer = arrays [(int)DataPos.IMAGE];
 
 		LoadImage ();
-		urlOffer = url;
 		if (!urlOffer.Equals (String.Empty)) {
 			AppDownload.SetActive(true);	
 

@@ -149,6 +149,12 @@ public class JobTests : GameTest
 		Assert.Equal (5, Balance);
 		Assert.Equal ("5", Text ("CanvasAlertIncentPostback/BoxScore/Numbers"));
 		Assert.True (Shown ("CanvasAlertIncentPostback/Btn_Close"));
+		Title ();
+		Run ("press FreeCrucifixes", "press Download", "focus false", "wait 2.2");
+		Assert.False (Shown ("CanvasAlertIncentPostback/Btn_Close"));
+		Run ("wait 1.1");
+		Assert.Equal (15, Balance);
+		Assert.True (Shown ("CanvasAlertIncentPostback/Btn_Close"));
 	}
 
 	[Fact]
@@ -156,8 +162,11 @@ public class JobTests : GameTest
 	{
 		Game ();
 		Balance = 95;
-		Run ("press FreeCrucifixes", "press Download", "focus false", "wait 3");
+		Run ("press FreeCrucifixes", "press Download", "focus false", "wait 2.2");
 		Assert.Contains ("OpenOffer", Log);
+		Assert.Contains ("GetTokenIncent(com.unity3d.player.UnityPlayer.currentActivity, YOUR_MOBUSI_API_KEY, YOUR_INCENT_ID)", Log);
+		Assert.False (Shown ("CanvasAlertIncentPostback/Btn_Close"));
+		Run ("wait 1.1");
 		Assert.Equal (105, Balance);
 		Assert.EndsWith ("/100", Text ("CanvasScore/Book/BoxRound/Unlock"));
 		Run ("press CloseAlertIncentPostback");
@@ -274,6 +283,9 @@ public class JobTests : GameTest
 		Assert.Equal ("Offer", SDKIncentMobusi.nameOffer);
 		Assert.Equal ("http://offer.test/icon.png", SDKIncentMobusi.imageOffer);
 		Assert.True (Find ("CanvasAlertIncent/Btn_Download").activeSelf);
+		Assert.Equal ("http://offer.test/app", SDKIncentMobusi.urlOffer);
+		Run ("send SDKIncentMobusi OFFER_RECEIVED #http://offer.test/icon.png#Offer", "wait 0.1");
+		Assert.False (Find ("CanvasAlertIncent/Btn_Download").activeSelf);
 		Run ("send SDKIncentMobusi TOKEN_RECEIVED 3");
 		Assert.Equal (15, Balance);
 	}
