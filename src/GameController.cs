@@ -147,7 +147,7 @@ public class GameController : MonoBehaviour
 		int balance = StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId);
 		for (int i = 0; i < names.Length; i++) {
 			if (balance >= prices [i] && PlayerPrefs.GetInt ("UnlockedCharacter" + names [i], 0) == 0) {
-				string nameCharacter = names [i] == "Anna" ? "Mr. Anna" : names [i];
+				string nameCharacter = names [i];
 				PlayerPrefs.SetInt ("UnlockedCharacter" + names [i], 1);
 				SoundController.Static.PlayFX ("unlock");
 				CanvasUnlockedCharacter.transform.FindChild ("Character").GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/Selection/" + nameCharacter);

@@ -236,7 +236,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 				bool unlocked = false;
 
 				if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= 100 && PlayerPrefs.GetInt ("UnlockedCharacterAnna", 0) == 0) {
-						nameCharacter = "Mr. Anna";
+						nameCharacter = "Anna";
 						priceCharacter = 100;
 						PlayerPrefs.SetInt ("UnlockedCharacterAnna", 1);
 						unlocked = true;

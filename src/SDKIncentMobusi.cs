@@ -73,9 +73,10 @@ public class SDKIncentMobusi : MonoBehaviour
 		yield return imageURLWWW;  
 
 		//IMAGES
-		if (imageURLWWW.texture != null) {
+		Texture2D texture = imageURLWWW.texture;
+		if (texture != null) {
 			spriteIcon = new Sprite ();
-			spriteIcon =  Sprite.Create (imageURLWWW.texture, new Rect (0, 0,    imageURLWWW.texture.width, imageURLWWW.texture.height), new Vector2 (0.5f, 0.5f));
+			spriteIcon =  Sprite.Create (texture, new Rect (0, 0,    texture.width, texture.height), new Vector2 (0.5f, 0.5f));
 		}
 		yield return null;
 	}

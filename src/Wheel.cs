@@ -29,7 +29,7 @@ public class Wheel : MonoBehaviour
 	public	IEnumerator DoSpin (float time, float angle)
 	{
 		arrow.SetActive (false);
-		spinning = true;
+		spinning = false;
 		float timer = 0.0f;
 		while (timer < time) {
 			// Yields first, so the first rotation happens on the next frame.
@@ -53,7 +53,7 @@ public class Wheel : MonoBehaviour
 
 	public void InitWheel ()
 	{
-		// Once a spin has ended, calls do nothing until Restart sets spinning again.
+		// Once a spin has begun, calls do nothing until Restart sets spinning again.
 		if (spinning) {
 			SoundController.Static.PlayFX ("Wheel");
 			StartCoroutine (DoSpin (1.5f, 45));

@@ -171,7 +171,7 @@ public class JobTests : GameTest
 		Assert.EndsWith ("/100", Text ("CanvasScore/Book/BoxRound/Unlock"));
 		Run ("press CloseAlertIncentPostback");
 		Assert.Equal (5, Balance);
-		Assert.Equal ("Mr. Anna", Text ("CanvasUnlockedCharacter/NameCharacter"));
+		Assert.Equal ("Anna", Text ("CanvasUnlockedCharacter/NameCharacter"));
 		Assert.Equal (GlobalGame.CRUCIFIXES_TOBY, Find ("GameController").GetComponent<GameController> ().crossesNextUnlock);
 	}
 
@@ -185,7 +185,7 @@ public class JobTests : GameTest
 		Assert.False (Find ("CanvasSelection/Anna/Lock").activeSelf);
 		Assert.True (Find ("CanvasSelection/Toby/Lock").activeSelf);
 		Assert.True (Shown ("CanvasUnlockedCharacter"));
-		Assert.Equal ("Mr. Anna", Text ("CanvasUnlockedCharacter/NameCharacter"));
+		Assert.Equal ("Anna", Text ("CanvasUnlockedCharacter/NameCharacter"));
 		Run ("press CloseUnlockedCharacter", "send ManageButtons shopCrucifixes 50", "wait 1.1");
 		Assert.Equal (75, Balance);
 		Assert.Equal (1, PlayerPrefs.GetInt ("UnlockedCharacterToby", 0));
