@@ -38,7 +38,7 @@ public class GameController : MonoBehaviour
 
 	private void OnMediationSDKInit (bool initialized)
 	{
-		mobusiMediationLayer.GetMediation (GlobalGame.ID_GAME, 1);
+		mobusiMediationLayer.GetMediation (GlobalGame.ID_GAME, MobusiMediationLayerConstants.MEDIATION_FAKE_BANNER);
 	}
 
 	private void OnMediationAdsInit (bool initialized, string zone_id)
@@ -119,10 +119,10 @@ public class GameController : MonoBehaviour
 		CanvasScore.SetActive (true);
 		// As on the title, the daily bonus takes its own video zone for SpinAgain.
 		if (GlobalGame.CheckDailyBonus ()) {
-			mobusiMediationLayer.GetMediation (GlobalGame.ID_DAILY_BONUS, 2);
+			mobusiMediationLayer.GetMediation (GlobalGame.ID_DAILY_BONUS, MobusiMediationLayerConstants.MEDIATION_FAKE_VIDEO_INCENT);
 			CanvasDailyBonus.SetActive (true);
 		} else {
-			mobusiMediationLayer.GetMediation (GlobalGame.ID_GAME_OVER, 0);
+			mobusiMediationLayer.GetMediation (GlobalGame.ID_GAME_OVER, MobusiMediationLayerConstants.MEDIATION_FAKE_INTERSTITIAL);
 		}
 	}
 

@@ -69,7 +69,7 @@ public class ManageButtonsGameplay : MonoBehaviour
 						SoundController.Static.PlayFX ("select2");
 						mobusiMediationLayer = gameController.GetComponent<GameController> ().mobusiMediationLayer;
 						mobusiMediationLayer.DestroyBanners ();
-						mobusiMediationLayer.GetMediation ("15", 2);
+						mobusiMediationLayer.GetMediation (GlobalGame.ID_FREE_CRUCIFIXES, MobusiMediationLayerConstants.MEDIATION_FAKE_VIDEO_INCENT);
 						CanvasAlertIncent.transform.FindChild ("Btn_Download").FindChild ("Image").GetComponent<Image> ().sprite = SDKIncentMobusi.spriteIcon;
 						CanvasAlertIncent.transform.FindChild ("Btn_Download").FindChild ("Name").GetComponent<Text> ().text = SDKIncentMobusi.nameOffer;
 						CanvasAlertIncent.SetActive (true);
@@ -163,9 +163,9 @@ public class ManageButtonsGameplay : MonoBehaviour
 				string numCrosses = string.Empty;
 				
 				if (app == true) {
-						numCrosses = string.Empty + 10;
+						numCrosses = string.Empty + GlobalGame.CRUCIFIXES_INCENT_APP;
 				} else {
-						numCrosses = string.Empty + 5;
+						numCrosses = string.Empty + GlobalGame.CRUCIFIXES_INCENT_VIDEO;
 				}
 				
 				CanvasAlertIncentPostback.transform.FindChild ("NumCrucifixes").GetComponent<Text> ().text = numCrosses;
@@ -181,9 +181,9 @@ public class ManageButtonsGameplay : MonoBehaviour
 				int num = 0;
 				
 				if (app == true) {
-						num = 10;
+						num = GlobalGame.CRUCIFIXES_INCENT_APP;
 				} else {
-						num = 5;
+						num = GlobalGame.CRUCIFIXES_INCENT_VIDEO;
 				}
 				
 				for (int i = 1; i <= num; i++) {

@@ -147,7 +147,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 		private void OnMediationSDKInit (bool initialized)
 		{
 				if (PlayerPrefs.GetString ("Scene", "Title") == "Title")
-						mobusiMediationLayer.GetMediation ("10", 1);
+						mobusiMediationLayer.GetMediation (GlobalGame.ID_TITLE, MobusiMediationLayerConstants.MEDIATION_FAKE_BANNER);
 				else
 						PlayerPrefs.SetString ("Scene", "Title");
 		}
@@ -157,7 +157,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 				// "Purchased" set to 1 suppresses auto-shown ads for zones 10 and 12 only; other
 				// zones are shown by explicit calls.
 				if (PlayerPrefs.GetInt ("Purchased", 0) == 0) {
-						if (zone_id.Equals ("10") || zone_id.Equals ("12")) {
+						if (zone_id.Equals (GlobalGame.ID_TITLE) || zone_id.Equals (GlobalGame.ID_AWESOME_JIM)) {
 								mobusiMediationLayer.Show ();
 						}
 				}
@@ -235,21 +235,21 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 				int priceCharacter = 0;
 				bool unlocked = false;
 
-				if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= 100 && PlayerPrefs.GetInt ("UnlockedCharacterAnna", 0) == 0) {
+				if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= GlobalGame.CRUCIFIXES_ANNA && PlayerPrefs.GetInt ("UnlockedCharacterAnna", 0) == 0) {
 						nameCharacter = "Anna";
-						priceCharacter = 100;
+						priceCharacter = GlobalGame.CRUCIFIXES_ANNA;
 						PlayerPrefs.SetInt ("UnlockedCharacterAnna", 1);
 						unlocked = true;
 						Anna.transform.FindChild ("Lock").gameObject.SetActive (false);
-				} else if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= 225 && PlayerPrefs.GetInt ("UnlockedCharacterToby", 0) == 0) {
+				} else if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= GlobalGame.CRUCIFIXES_TOBY && PlayerPrefs.GetInt ("UnlockedCharacterToby", 0) == 0) {
 						nameCharacter = "Toby";
-						priceCharacter = 225;
+						priceCharacter = GlobalGame.CRUCIFIXES_TOBY;
 						PlayerPrefs.SetInt ("UnlockedCharacterToby", 1);
 						unlocked = true;
 						Toby.transform.FindChild ("Lock").gameObject.SetActive (false);
-				} else if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= 350 && PlayerPrefs.GetInt ("UnlockedCharacterJim", 0) == 0) {
+				} else if (StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId) >= GlobalGame.CRUCIFIXES_JIM && PlayerPrefs.GetInt ("UnlockedCharacterJim", 0) == 0) {
 						nameCharacter = "Jim";
-						priceCharacter = 350;
+						priceCharacter = GlobalGame.CRUCIFIXES_JIM;
 						PlayerPrefs.SetInt ("UnlockedCharacterJim", 1);
 						unlocked = true;
 						Jim.transform.FindChild ("Lock").gameObject.SetActive (false);
@@ -278,23 +278,23 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 								CanvasTitle.transform.FindChild ("Cross").GetComponent<AudioSource> ().enabled = false;
 								showDailyBonus = true;
 								mobusiMediationLayer.DestroyBanners ();
-								mobusiMediationLayer.GetMediation ("16", 2);
+								mobusiMediationLayer.GetMediation (GlobalGame.ID_DAILY_BONUS, MobusiMediationLayerConstants.MEDIATION_FAKE_VIDEO_INCENT);
 								FlurryManager.SendFlurryEventUnity ("DailyBonus_Show");
 								Invoke ("ShowDailyBonus", 1.5f);
-						} else if (PlayerPrefs.GetInt ("PlayedTimesJim", 5) > 0 && !showAwesome) {
+						} else if (PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) > 0 && !showAwesome) {
 								mobusiMediationLayer.DestroyBanners ();
-								mobusiMediationLayer.GetMediation ("12", 1);
+								mobusiMediationLayer.GetMediation (GlobalGame.ID_AWESOME_JIM, MobusiMediationLayerConstants.MEDIATION_FAKE_BANNER);
 								CanvasTitle.transform.FindChild ("Cross").GetComponent<AudioSource> ().enabled = false;
 								backgroundSound.GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/JimAwesome");
 								backgroundSound.Play ();
 								showAwesome = true;
-								CanvasAwesome.transform.FindChild ("TextNumGames").GetComponent<Text> ().text = string.Empty + PlayerPrefs.GetInt ("PlayedTimesJim", 5);
+								CanvasAwesome.transform.FindChild ("TextNumGames").GetComponent<Text> ().text = string.Empty + PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM);
 								CanvasAwesome.SetActive (true);
-								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", 5) - 1);
+								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) - 1);
 								PlayerPrefs.SetInt ("UnlockedCharacterJim", 1);
-						} else if (PlayerPrefs.GetInt ("PlayedTimesJim", 5) == 0) {
+						} else if (PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) == 0) {
 								mobusiMediationLayer.DestroyBanners ();
-								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", 5) - 1);
+								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) - 1);
 								PlayerPrefs.SetInt ("UnlockedCharacterJim", 0);
 								Jim.transform.FindChild ("Lock").gameObject.SetActive (true);
 								CanvasSelection.SetActive (true);
@@ -382,7 +382,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 						CanvasSelection.SetActive (false);
 						CanvasSettings.SetActive (false);
 						mobusiMediationLayer.DestroyBanners ();
-						mobusiMediationLayer.GetMediation ("10", 1);
+						mobusiMediationLayer.GetMediation (GlobalGame.ID_TITLE, MobusiMediationLayerConstants.MEDIATION_FAKE_BANNER);
 						FlurryManager.SendFlurryEventUnity ("Title_Show");
 						break;
 				case "Settings":
@@ -411,7 +411,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 				case "FreeCrucifixes":
 						SoundController.Static.PlayFX ("select2");
 						mobusiMediationLayer.DestroyBanners ();
-						mobusiMediationLayer.GetMediation ("15", 2);
+						mobusiMediationLayer.GetMediation (GlobalGame.ID_FREE_CRUCIFIXES, MobusiMediationLayerConstants.MEDIATION_FAKE_VIDEO_INCENT);
 						CanvasAlertIncent.transform.FindChild ("Btn_Download").FindChild ("Image").gameObject.GetComponent<Image> ().sprite = SDKIncentMobusi.spriteIcon;
 						CanvasAlertIncent.transform.FindChild ("Btn_Download").FindChild ("Name").gameObject.GetComponent<Text> ().text = SDKIncentMobusi.nameOffer;
 						CanvasAlertIncent.SetActive (true);
@@ -474,18 +474,18 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 						CanvasDailyBonusLoose.SetActive (false);
 						CanvasDailyBonus.SetActive (false);
 
-						if (PlayerPrefs.GetInt ("PlayedTimesJim", 5) > 0 && !showAwesome) {
+						if (PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) > 0 && !showAwesome) {
 								mobusiMediationLayer.DestroyBanners ();
-								mobusiMediationLayer.GetMediation ("12", 1);
+								mobusiMediationLayer.GetMediation (GlobalGame.ID_AWESOME_JIM, MobusiMediationLayerConstants.MEDIATION_FAKE_BANNER);
 								backgroundSound.GetComponent<AudioSource> ().clip = Resources.Load<AudioClip> ("Sounds/JimAwesome");
 								backgroundSound.Play ();
 								showAwesome = true;
-								CanvasAwesome.transform.FindChild ("TextNumGames").GetComponent<Text> ().text = string.Empty + PlayerPrefs.GetInt ("PlayedTimesJim", 5);
+								CanvasAwesome.transform.FindChild ("TextNumGames").GetComponent<Text> ().text = string.Empty + PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM);
 								CanvasAwesome.SetActive (true);
-								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", 5) - 1);
+								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) - 1);
 								PlayerPrefs.SetInt ("UnlockedCharacterJim", 1);
-						} else if (PlayerPrefs.GetInt ("PlayedTimesJim", 5) == 0) {
-								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", 5) - 1);
+						} else if (PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) == 0) {
+								PlayerPrefs.SetInt ("PlayedTimesJim", PlayerPrefs.GetInt ("PlayedTimesJim", GlobalGame.PLAY_FREE_JIM) - 1);
 								PlayerPrefs.SetInt ("UnlockedCharacterJim", 0);
 								Jim.transform.FindChild ("Lock").gameObject.SetActive (true);
 								CanvasSelection.SetActive (true);
@@ -530,9 +530,9 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 				pressedButtonIncent = false;
 				string numCrucifixes = string.Empty;
 				if (app)
-						numCrucifixes = string.Empty + 10;
+						numCrucifixes = string.Empty + GlobalGame.CRUCIFIXES_INCENT_APP;
 				else
-						numCrucifixes = string.Empty + 5;
+						numCrucifixes = string.Empty + GlobalGame.CRUCIFIXES_INCENT_VIDEO;
 				CanvasAlertIncentPostback.transform.FindChild ("NumCrucifixes").gameObject.GetComponent<Text> ().text = numCrucifixes;
 				CanvasAlertIncentPostback.transform.FindChild ("BoxScore").FindChild ("Numbers").gameObject.GetComponent<Text> ().text = string.Empty + StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId);
 				CanvasAlertIncentPostback.SetActive (true);
@@ -547,9 +547,9 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 		{
 				int numCrucifixes = 0;
 				if (app)
-						numCrucifixes = 10;
+						numCrucifixes = GlobalGame.CRUCIFIXES_INCENT_APP;
 				else
-						numCrucifixes = 5;
+						numCrucifixes = GlobalGame.CRUCIFIXES_INCENT_VIDEO;
 
 				for (int i = 1; i <= numCrucifixes; i++) {
 						Invoke ("incNum", i * 0.25f);

@@ -19,7 +19,7 @@ public class ManageButtonsTutorial : MonoBehaviour
 
 				// The tutorial shows while "ShowTutorial" is below 3; from 3 on, only the
 				// countdown runs, without Caroline.
-				if (PlayerPrefs.GetInt ("ShowTutorial", 0) < 3) {
+				if (PlayerPrefs.GetInt ("ShowTutorial", 0) < GlobalGame.SHOW_TUTORIAL) {
 						panelTutotial01.SetActive (true);
 						panelTutotial02.SetActive (false);
 						panelCountdown.SetActive (false);

@@ -392,7 +392,7 @@ public class MobusiMediationLayer : MonoBehaviour {
 				break;
 			case MobusiMediationLayerConstants.JSON_AD_MOBUSIADS:
 				if (type.Contains (MobusiMediationLayerConstants.TYPE_BANNER)) {
-					MobusiAdSDK.LoadAd (MobusiMediationLayerConstants.ANDROID_SDK_MOBUSIADS_BANNER_ZONE_ID, 5);
+					MobusiAdSDK.LoadAd (MobusiMediationLayerConstants.ANDROID_SDK_MOBUSIADS_BANNER_ZONE_ID, MobusiMediationLayerConstants.MOBUSIADS_ANDROID_BANNER_POSITON);
 					return true;
 				} else if (type.Contains (MobusiMediationLayerConstants.TYPE_INTERSTITIAL)) {					
 					MobusiAdSDK.showMobusiAd (MobusiMediationLayerConstants.ANDROID_SDK_MOBUSIADS_INTERSTITIAL_ZONE_ID);

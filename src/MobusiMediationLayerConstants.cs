@@ -39,8 +39,7 @@ public class MobusiMediationLayerConstants
 	public static string IOS_SDK_ADMOB_INTERSTITIAL = "YOUR_ADMOB_IOS_INTERSTITIAL_UNIT_ID";
 
 	/// <summary>
-	/// Same value as the literal 5 the layer passes to MobusiAdSDK.LoadAd when showing a Mobusi
-	/// banner.
+	/// The position the layer passes to MobusiAdSDK.LoadAd when showing a Mobusi banner.
 	/// </summary>
 	public const int MOBUSIADS_ANDROID_BANNER_POSITON = 5;
 	public const int MOBUSIADS_IOS_BANNER_POSITON = 5;
