@@ -23,8 +23,8 @@ public class MobusiMediationLayer : MonoBehaviour {
 
 	#region CONSTANTS
 	private const string TAG = "MobusiMediationLayer:";
-	private const int RESPONSE_BANNER = 0;		//BANNER
-	private const int RESPONSE_INTER = 1;		//INTERSTITIAL
+	private const int RESPONSE_INTER = 0;		//INTERSTITIAL
+	private const int RESPONSE_BANNER = 1;		//BANNER
 	private const int RESPONSE_VIDEO_INCENT = 2;		//VIDEO INCENTIVIZED
 	private const int RESPONSE_VIDEO = 3;		//VIDEO
 	#endregion
@@ -144,7 +144,7 @@ public class MobusiMediationLayer : MonoBehaviour {
 			ParseSDKJSON (www.text);
 		} else {
 			// On a network error, start the full default set so ads still work offline.
-			ParseSDKJSON ("{\"status\":\"ok\",\"data\":[\"UnityAds\",\"AdColony\",\"MobusiAds\",\"Vungle\",\"AdMob\"]}");
+			ParseSDKJSON (MobusiMediationLayerConstants.MEDIATION_FAKE_SDKS);
 		}
 	}
 
@@ -208,14 +208,14 @@ public class MobusiMediationLayer : MonoBehaviour {
 		if (www.error == null) {
 			ParseMediationJSON (www.text);
 		} else {
-			if (fakeType == RESPONSE_INTER) {				
-				ParseMediationJSON ("{\"status\":\"ok\",\"ads\":[{\"MobusiAds\":\"50\"},{\"AdMob\":\"50\"}]}");
-			} else if (fakeType == RESPONSE_BANNER) {				
-				ParseMediationJSON ("{\"status\":\"ok\",\"ads\":[{\"MobusiAds\":\"51\"},{\"AdMob\":\"51\"}]}");
+			if (fakeType == RESPONSE_BANNER) {				
+				ParseMediationJSON (MobusiMediationLayerConstants.MEDIATION_FAKE_ADS_BANNER);
+			} else if (fakeType == RESPONSE_INTER) {				
+				ParseMediationJSON (MobusiMediationLayerConstants.MEDIATION_FAKE_ADS_INTERSTITIAL);
 			} else if (fakeType == RESPONSE_VIDEO_INCENT) {				
-				ParseMediationJSON ("{\"status\":\"ok\",\"ads\":[{\"UnityAds\":\"32\"},{\"AdColony\":\"42\"},{\"Vungle\":\"32\"}]}");
+				ParseMediationJSON (MobusiMediationLayerConstants.MEDIATION_FAKE_ADS_VIDEO_INCENT);
 			} else if (fakeType == RESPONSE_VIDEO) {				
-				ParseMediationJSON ("{\"status\":\"ok\",\"ads\":[{\"UnityAds\":\"33\"},{\"AdColony\":\"43\"},{\"Vungle\":\"33\"}]}");
+				ParseMediationJSON (MobusiMediationLayerConstants.MEDIATION_FAKE_ADS_VIDEO);
 			}
 		}
 	}

@@ -91,7 +91,7 @@ public class MobusiMediationLayerConstants
 	public const string PREFS_SESSIONS = "PREFS_SESSIONS";
 
 	/// <summary>
-	/// The layer inlines an identical string as its offline SDK list instead of reading this one.
+	/// The offline SDK list and ad tables the layer parses when a request fails.
 	/// </summary>
 	public const string MEDIATION_FAKE_SDKS = "{\"status\":\"ok\",\"data\":[\"UnityAds\",\"AdColony\",\"MobusiAds\",\"Vungle\",\"AdMob\"]}";
 	public const string MEDIATION_FAKE_ADS_BANNER = "{\"status\":\"ok\",\"ads\":[{\"MobusiAds\":\"50\"},{\"AdMob\":\"50\"}]}";
