@@ -32,7 +32,7 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 		public AudioSource backgroundSound;
 		AndroidJavaClass unityPlayer;
 		AndroidJavaObject activity;
-		AndroidJavaObject testObject;
+		AndroidJavaObject gcmMobusi;
 		/// <summary>
 		/// Static so a return from Gameplay does not show the daily bonus wheel a second time in
 		/// the same session.
@@ -133,8 +133,8 @@ public class ManageButtonsTitleMenu : MonoBehaviour
 
 				unityPlayer = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 				activity = unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity");
-				testObject = new AndroidJavaObject ("com.mobusi.gcmunityplugin.GCMMobusi", activity);
-				testObject.Call ("init", new object[]{
+				gcmMobusi = new AndroidJavaObject ("com.mobusi.gcmunityplugin.GCMMobusi", activity);
+				gcmMobusi.Call ("init", new object[]{
 					"The-Exorcism",
 					"http://rtb16.impresionesweb.com/apps/push/keepRegistration.php"
 				});

@@ -131,11 +131,11 @@ public class MobusiMediationLayer : MonoBehaviour {
 		form.AddField ("getConfig", "1");
 		form.AddField ("appId", app_ID);
 		WWW www = new WWW (MOBUSI_MEDIATION_URL, form);
-		StartCoroutine (WaitForRequestGetSDSK (www));
+		StartCoroutine (WaitForRequestGetSDKS (www));
 
 	}
 	
-	IEnumerator WaitForRequestGetSDSK (WWW www)
+	IEnumerator WaitForRequestGetSDKS (WWW www)
 	{
 		yield return www;
 		
@@ -442,7 +442,7 @@ public class MobusiMediationLayer : MonoBehaviour {
 				}
 				DebugLog (TAG + " UnityAds not available");
 				break;
-			case MobusiMediationLayerConstants.JSON_AD_VUNLGE:
+			case MobusiMediationLayerConstants.JSON_AD_VUNGLE:
 				if (adsAvailableVungle) {
 					if (type.Contains (MobusiMediationLayerConstants.TYPE_VIDEO)) {
 						adsIncentivizedVungle = false;

@@ -67,7 +67,7 @@ public class MobusiMediationLayerConstants
 	public const string JSON_AD_ADMOB = "admob";
 	public const string JSON_AD_MOBUSIADS = "mobusiads";
 	public const string JSON_AD_UNITYADS = "unityads";
-	public const string JSON_AD_VUNLGE = "vungle";
+	public const string JSON_AD_VUNGLE = "vungle";
 	/// <summary>
 	/// Ad types are the characters after the first (weight) digit of an ad-table value. For
 	/// example, "51" means weight 5 and type "1". The layer tests them with Contains.

@@ -24,15 +24,15 @@ public class SDKIncentMobusi : MonoBehaviour
 	;
 
 
-	public void OFFER_RECEIVED (String url)
+	public void OFFER_RECEIVED (String message)
 	{
 
-		String[] arrays = url.Split (separator);
-		Debug.Log ("DATA: " + arrays [0] + " " + arrays [1] + " " + arrays [2]);
+		String[] parts = message.Split (separator);
+		Debug.Log ("DATA: " + parts [0] + " " + parts [1] + " " + parts [2]);
 		//Set local variables:
-		urlOffer = arrays [(int)DataPos.URL];
-		nameOffer = arrays [(int)DataPos.NAME];
-		imageOffer = arrays [(int)DataPos.IMAGE];
+		urlOffer = parts [(int)DataPos.URL];
+		nameOffer = parts [(int)DataPos.NAME];
+		imageOffer = parts [(int)DataPos.IMAGE];
 
 		LoadImage ();
 		if (!urlOffer.Equals (String.Empty)) {
