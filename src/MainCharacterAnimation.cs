@@ -76,7 +76,7 @@ public class MainCharacterAnimation : MonoBehaviour {
 			num = Random.Range(1, maxNum);
 		}
 
-		animator.SetFloat("Blend", (float)num);
+		animator.SetFloat("Blend", num);
 
 		// The same number picks the clip, e.g. Sounds/Anna3 with Blend 3.
 		playerSound.GetComponent<AudioSource>().clip = Resources.Load<AudioClip>("Sounds/" + playerName + num);

@@ -63,11 +63,8 @@ public class SDKIncentMobusi : MonoBehaviour
 
 	IEnumerator RealLoadImage()
 	{
-		//Assign your imageURL
-		string url = imageOffer;
-
 		//Use this when using WWW class
-		WWW imageURLWWW = new WWW (url);
+		WWW imageURLWWW = new WWW (imageOffer);
 
 		//Wait for the download
 		yield return imageURLWWW;  
@@ -75,7 +72,6 @@ public class SDKIncentMobusi : MonoBehaviour
 		//IMAGES
 		Texture2D texture = imageURLWWW.texture;
 		if (texture != null) {
-			spriteIcon = new Sprite ();
 			spriteIcon =  Sprite.Create (texture, new Rect (0, 0,    texture.width, texture.height), new Vector2 (0.5f, 0.5f));
 		}
 		yield return null;

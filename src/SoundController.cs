@@ -28,8 +28,7 @@ public class SoundController : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("Sound", 1) == 1) {
 			// The clip is loaded from Resources/Sounds by name on every call.
-			AudioClip _sound = Resources.Load<AudioClip> ("Sounds/" + nameAudio);
-			audioSource.PlayOneShot (_sound); 
+			audioSource.PlayOneShot (Resources.Load<AudioClip> ("Sounds/" + nameAudio));
 		}
 	}
 }
