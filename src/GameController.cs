@@ -147,11 +147,10 @@ public class GameController : MonoBehaviour
 		int balance = StoreInventory.GetItemBalance (StoreInfo.Currencies [0].ItemId);
 		for (int i = 0; i < names.Length; i++) {
 			if (balance >= prices [i] && PlayerPrefs.GetInt ("UnlockedCharacter" + names [i], 0) == 0) {
-				string nameCharacter = names [i];
 				PlayerPrefs.SetInt ("UnlockedCharacter" + names [i], 1);
 				SoundController.Static.PlayFX ("unlock");
-				CanvasUnlockedCharacter.transform.FindChild ("Character").GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/Selection/" + nameCharacter);
-				CanvasUnlockedCharacter.transform.FindChild ("NameCharacter").GetComponent<Text> ().text = nameCharacter;
+				CanvasUnlockedCharacter.transform.FindChild ("Character").GetComponent<Image> ().sprite = Resources.Load<Sprite> ("Images/Selection/" + names [i]);
+				CanvasUnlockedCharacter.transform.FindChild ("NameCharacter").GetComponent<Text> ().text = names [i];
 				CanvasUnlockedCharacter.SetActive (true);
 				StoreInventory.GiveItem (StoreInfo.Currencies [0].ItemId, -prices [i]);
 				SetCrossesNextUnlock ();
